@@ -86,6 +86,23 @@ namespace ClockTester
                 System.Windows.Forms.MessageBox.Show("Exception in Connect" + Environment.NewLine + connectException.ToString());
             }
         }
+        private void ConnectToServer(string serverName)
+        {
+            try
+            {
+                m_oServer.Connect(serverName);
+                m_oGroups = m_oServer.OPCGroups;
+                // COM events are attached through ComAwareEventInfo, which advises the server's
+                // DIOPCServerEvent connection point.
+                new System.Runtime.InteropServices.ComAwareEventInfo(typeof(OPCAutomation.DIOPCServerEvent_Event), "ServerShutDown")
+                    .AddEventHandler(m_oServer, new OPCAutomation.DIOPCServerEvent_ServerShutDownEventHandler(m_oServer_ServerShutDown));
+                m_bServerConnected = true;
+            }
+            catch (Exception connectException)
+            {
+                System.Windows.Forms.MessageBox.Show("Exception in Connect" + Environment.NewLine + connectException.ToString());
+            }
+        }
         public void setupOPCitems()
         {
             // A 100 ms rate sets how fresh cached reads are, and deadband 0 lets any change update

@@ -79,6 +79,75 @@ namespace OPCAutomation
 		void RemoveAll();
 	}
 
+	/// <summary>
+	/// The OPCServer coclass (CLSID 28E68F9A-8D75-11D1-8DC3-3C302A000000, which Cognex creates):
+	/// IOPCAutoServer with the ServerShutDown event of DIOPCServerEvent.
+	/// </summary>
+	[ComImport]
+	[Guid("28E68F92-8D75-11D1-8DC3-3C302A000000")]
+	[TypeIdentifier]
+	public interface OPCServer : IOPCAutoServer, DIOPCServerEvent_Event
+	{
+	}
+
+	/// <summary>
+	/// The server's source interface; the server calls ServerShutDown on it before it stops.
+	/// </summary>
+	[ComImport]
+	[Guid("28E68F93-8D75-11D1-8DC3-3C302A000000")]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+	[TypeIdentifier]
+	public interface DIOPCServerEvent
+	{
+		[DispId(1)]
+		void ServerShutDown([In, MarshalAs(UnmanagedType.BStr)] string Reason);
+	}
+
+	/// <summary>
+	/// The events of DIOPCServerEvent. A handler is attached through ComAwareEventInfo, which finds
+	/// the source interface and the DispId through ComEventInterface.
+	/// </summary>
+	[ComEventInterface(typeof(DIOPCServerEvent), typeof(DIOPCServerEvent))]
+	[TypeIdentifier("28e68f91-8d75-11d1-8dc3-3c302a000000", "OPCAutomation.DIOPCServerEvent_Event")]
+	public interface DIOPCServerEvent_Event
+	{
+		event DIOPCServerEvent_ServerShutDownEventHandler ServerShutDown;
+	}
+
+	/// <summary>
+	/// The OPCGroups coclass (CLSID 28E68F9E-8D75-11D1-8DC3-3C302A000000) over IOPCGroups.
+	/// </summary>
+	[ComImport]
+	[Guid("28E68F95-8D75-11D1-8DC3-3C302A000000")]
+	[TypeIdentifier]
+	public interface OPCGroups : IOPCGroups
+	{
+	}
+
+	[DefaultMember("OPCItems")]
+	[ComImport]
+	[Guid("28E68F96-8D75-11D1-8DC3-3C302A000000")]
+	[TypeIdentifier]
+	public interface IOPCGroup
+	{
+		OPCItems OPCItems
+		{
+			[DispId(0)]
+			[return: MarshalAs(UnmanagedType.Interface)]
+			get;
+		}
+	}
+
+	/// <summary>
+	/// The OPCGroup coclass (CLSID 28E68F9B-8D75-11D1-8DC3-3C302A000000) over IOPCGroup.
+	/// </summary>
+	[ComImport]
+	[Guid("28E68F96-8D75-11D1-8DC3-3C302A000000")]
+	[TypeIdentifier]
+	public interface OPCGroup : IOPCGroup
+	{
+	}
+
 	[DefaultMember("Value")]
 	[TypeIdentifier]
 	[Guid("28E68F99-8D75-11D1-8DC3-3C302A000000")]

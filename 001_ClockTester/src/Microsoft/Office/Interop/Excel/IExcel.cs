@@ -61,4 +61,23 @@ namespace Microsoft.Office.Interop.Excel
 		void Close([MarshalAs(UnmanagedType.Struct), Optional, In] object SaveChanges, [Optional, MarshalAs(UnmanagedType.Struct), In] object Filename, [MarshalAs(UnmanagedType.Struct), Optional, In] object RouteWorkbook);
 	}
 
+	/// <summary>
+	/// Excel.Application: new Application() creates the coclass through ApplicationClass.
+	/// </summary>
+	[ComImport, Guid("000208D5-0000-0000-C000-000000000046"), TypeIdentifier]
+	[CoClass(typeof(ApplicationClass))]
+	public interface Application : _Application
+	{
+	}
+
+	[ComImport, Guid("00024500-0000-0000-C000-000000000046")]
+	public class ApplicationClass
+	{
+	}
+
+	[ComImport, Guid("000208DA-0000-0000-C000-000000000046"), TypeIdentifier]
+	public interface Workbook : _Workbook
+	{
+	}
+
 }

@@ -2838,6 +2838,31 @@ namespace ClockTester
             showAlarm("Green", "TEST ALARM");
         }
 
+        /// <summary>
+        /// Shows the message in the alarm bar on a background for its kind: red for "Error",
+        /// yellow for "Warning", lime for "Green" and light blue for "Info". Callers run it on the
+        /// UI scheduler.
+        /// </summary>
+        private void showAlarm(string kind, string message)
+        {
+            alarmLBL.Content = message;
+            switch (kind)
+            {
+                case "Error":
+                    alarmLBL.Background = Brushes.Red;
+                    break;
+                case "Warning":
+                    alarmLBL.Background = Brushes.Yellow;
+                    break;
+                case "Green":
+                    alarmLBL.Background = Brushes.Lime;
+                    break;
+                default:
+                    alarmLBL.Background = Brushes.LightBlue;
+                    break;
+            }
+        }
+
         private void stopBTN_Click(object sender, RoutedEventArgs e)
         {
 

@@ -49,6 +49,30 @@ namespace ClockTester.Properties {
                 this["SensorName"] = value;
             }
         }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("zebra-pass.example")]
+        public string DefaultZebraPrinter {
+            get {
+                return ((string)(this["DefaultZebraPrinter"]));
+            }
+            set {
+                this["DefaultZebraPrinter"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("zebra-red.example")]
+        public string RedZebraPrinter {
+            get {
+                return ((string)(this["RedZebraPrinter"]));
+            }
+            set {
+                this["RedZebraPrinter"] = value;
+            }
+        }
     }
 }
 

@@ -5,6 +5,7 @@ namespace T012SetupTool
     using System.Linq;
     using System.Windows;
     using System.Windows.Controls;
+    using ClockTester;
 
     /// <summary>
     /// Interaction logic for ClockConfig.xaml

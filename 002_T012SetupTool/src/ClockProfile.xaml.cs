@@ -10,6 +10,7 @@ namespace T012SetupTool
     using System.Windows.Shapes;
     using Microsoft.Win32;
     using System.IO;
+    using ClockTester;
     
     public partial class ClockProfile : UserControl
     {

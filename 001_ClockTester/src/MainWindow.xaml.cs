@@ -982,22 +982,16 @@ namespace ClockTester
 
             if (!checkSoftware())
             {
-                if (operatorReprogramControl)
-                {
-                    reprogramOption = 2;
-                }
-                else
-                {
-                    reprogramOption = 3;
-                }
+                reprogramOption = operatorReprogramOptionControl();
             }
             else
             {
                 reprogramOption = 0;
             }
 
-            // Only options 0 and 2 lead to the reprogram loop. Option 3, set when operator control
-            // is off, falls to default and fails without attempting a load.
+            // Options 0 (operator control off, or the dialog not confirmed) and 2 (Reprogram) lead
+            // to the reprogram loop. Option 1 (Skip) takes the software as right, and option 3
+            // (Fail) falls to default and fails without attempting a load.
             switch (reprogramOption)
             {
                 case 0:

@@ -47,6 +47,21 @@ namespace ClockTester.Tests
         }
 
         /// <summary>
+        /// With the red printer off, printFailLabel sends FailLabel to the default printer: its
+        /// filled box comes first and every line prints reversed on it.
+        /// </summary>
+        [Fact]
+        public void FailLabelPrintsEveryLineReversedOnItsFilledBox()
+        {
+            string zpl = new FailLabel("FAIL", "BAD EE", "RPN:P200", "TesterID:1", Date).ToZebraInstruction();
+
+            Assert.StartsWith("^XA^FO50,0^GB350,150,200^FS", zpl);
+            Assert.Equal(new[] { "60,10 FAIL", "60,75 BAD EE", "60,100 RPN:P200", "60,125 TesterID:1", "60,150 " + Date },
+                TextFields(zpl));
+            Assert.Equal(5, Regex.Matches(zpl, @"\^FR\^FD").Count);
+        }
+
+        /// <summary>
         /// Each text field of a ZPL label as "x,y text", in print order.
         /// </summary>
         internal static string[] TextFields(string zpl)

@@ -79,7 +79,8 @@ namespace ClockTester.Tests
     }
 
     /// <summary>
-    /// A group whose items are found by their 1-based position, as an OPC server finds them.
+    /// A group that is also its own OPCItems collection, whose items are found by their 1-based
+    /// position, as an OPC server finds them.
     /// </summary>
     class FakeGroup
     {

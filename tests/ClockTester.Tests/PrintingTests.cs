@@ -64,7 +64,7 @@ namespace ClockTester.Tests
         /// <summary>
         /// Each text field of a ZPL label as "x,y text", in print order.
         /// </summary>
-        internal static string[] TextFields(string zpl)
+        static string[] TextFields(string zpl)
         {
             return Regex.Matches(zpl, @"\^FO(\d+),(\d+)\^A[^^]*(?:\^FR)?\^FD(.*?)\^FS").Cast<Match>()
                 .Select(m => m.Groups[1].Value + "," + m.Groups[2].Value + " " + m.Groups[3].Value).ToArray();

@@ -22,6 +22,7 @@ namespace OPCAutomation
 	[ComImport]
 	[Guid("28E68F92-8D75-11D1-8DC3-3C302A000000")]
 	[TypeIdentifier]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface IOPCAutoServer
 	{
 
@@ -59,6 +60,7 @@ namespace OPCAutomation
 	[ComImport]
 	[Guid("28E68F95-8D75-11D1-8DC3-3C302A000000")]
 	[TypeIdentifier]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface IOPCGroups : IEnumerable
 	{
 		/// <summary>
@@ -128,6 +130,7 @@ namespace OPCAutomation
 	[ComImport]
 	[Guid("28E68F96-8D75-11D1-8DC3-3C302A000000")]
 	[TypeIdentifier]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface IOPCGroup
 	{
 		OPCItems OPCItems
@@ -152,6 +155,7 @@ namespace OPCAutomation
 	[TypeIdentifier]
 	[Guid("28E68F99-8D75-11D1-8DC3-3C302A000000")]
 	[ComImport]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface OPCItem
 	{
         /// <summary>

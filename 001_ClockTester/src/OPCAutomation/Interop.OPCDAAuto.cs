@@ -19,6 +19,7 @@ namespace OPCAutomation
     [Guid("28E68F98-8D75-11D1-8DC3-3C302A000000")]
     [DefaultMember("Item")]
     [TypeIdentifier]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface OPCItems : System.Collections.IEnumerable
     {
         /// <summary>

@@ -15,6 +15,7 @@ namespace Microsoft.Office.Interop.Excel
 	[ComImport]
 	[DefaultMember("_Default")]
 	[Guid("000208DB-0000-0000-C000-000000000046")]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface Workbooks : IEnumerable
 	{
 		/// <summary>
@@ -29,6 +30,7 @@ namespace Microsoft.Office.Interop.Excel
 
     [DefaultMember("_Default")]
 	[ComImport, Guid("000208D5-0000-0000-C000-000000000046"), TypeIdentifier]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface _Application
 	{
         Workbooks Workbooks
@@ -52,6 +54,7 @@ namespace Microsoft.Office.Interop.Excel
 	}
 
     [Guid("000208DA-0000-0000-C000-000000000046"), TypeIdentifier, ComImport]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface _Workbook
 	{
 		/// <summary>

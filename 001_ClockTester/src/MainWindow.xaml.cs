@@ -3059,7 +3059,10 @@ namespace ClockTester
         {
             if (activeProfile())
             {
-                checkSoftwareReprogram();
+                // Prepared as startTest prepares a unit, and run off the UI thread as the test is.
+                test = new Test();
+                lidOpenedDuringTest = false;
+                Task.Factory.StartNew(() => checkSoftwareReprogram());
             }
         }
 

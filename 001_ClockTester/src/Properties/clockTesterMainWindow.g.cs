@@ -84,6 +84,7 @@ namespace ClockTester {
     using System.Threading;
     using System.Diagnostics;
     using System.Windows;
+    using System.Windows.Media;
     using System.Windows.Media.Animation;
     using System.Windows.Controls;
 
@@ -99,6 +100,20 @@ namespace ClockTester {
         {
             InitializeComponent();
             _cognex.readValues();
+            showValues();
+        }
+
+        /// <summary>
+        /// Shows the values of the last readValues, as Menu's vision panel does.
+        /// </summary>
+        private void showValues()
+        {
+            VisionOnlineLED.LEDColor = Cognex.jobOnline ? Brushes.Lime : Brushes.Red;
+            Pass_FailLED.LEDColor = Cognex.jobPass == 1 ? Brushes.Lime : Brushes.Red;
+            FoundPartLED.LEDColor = Cognex.partFound ? Brushes.Lime : Brushes.Red;
+            jobNameTB.Text = Cognex.jobName;
+            PassCountTB.Text = Cognex.jobPassCount.ToString();
+            FailCountTB.Text = Cognex.jobFailCount.ToString();
         }
 
         private void Cancel_Click(object sender, RoutedEventArgs e)
@@ -118,6 +133,7 @@ namespace ClockTester {
                 Thread.Sleep(200);
                 _cognex.readValues();
             }
+            showValues();
         }
     }
 }

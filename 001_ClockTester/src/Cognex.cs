@@ -26,6 +26,10 @@ namespace ClockTester
         private const int NAME_PART_FOUND = 10;
         private const int NAME_NATIVE_JOB_ONLINE = 11;
         /// <summary>
+        /// How long, in ms, a trigger waits for the camera to finish its inspection.
+        /// </summary>
+        public const int INSPECTION_TIMEOUT = 5000;
+        /// <summary>
         /// These fields are static, so every Cognex instance shares one server connection, one
         /// group and one set of last-read values.
         /// </summary>
@@ -131,8 +135,8 @@ namespace ClockTester
                     // Item(n) elsewhere finds items by their 1-based position in this list. That
                     // is why TriggerEvent pairs with NAME_CELL_EXTERN_TRIGGER = 1 and NativeOnline
                     // pairs with NAME_NATIVE_JOB_ONLINE = 11. Inserting or reordering a line
-                    // shifts every NAME_ constant. If any AddItem throws, the empty catch skips
-                    // the remaining adds without notice.
+                    // shifts every NAME_ constant. If any AddItem throws, the remaining adds are
+                    // skipped and the error is shown.
                     m_oGroup.OPCItems.AddItem(sensorID + "TriggerEvent", 0);
                     m_oGroup.OPCItems.AddItem(sensorID + "JobName", 1);
                     m_oGroup.OPCItems.AddItem(sensorID + "Online", 2);
@@ -145,8 +149,9 @@ namespace ClockTester
                     m_oGroup.OPCItems.AddItem(sensorID + "Find888.Pass", 9);
                     m_oGroup.OPCItems.AddItem(sensorID + "NativeOnline", 10);
                   }
-                  catch
+                  catch (Exception addException)
                   {
+                      System.Windows.Forms.MessageBox.Show("Exception in AddItem" + Environment.NewLine + addException.ToString());
                   }
             }
         }
@@ -163,9 +168,9 @@ namespace ClockTester
                   // (100 ms), not from the device. A value may lag a recent write by up to one
                   // update.
                   oItem.Read(Convert.ToInt16(OPCAutomation.OPCDataSource.OPCCache),out varValue, out varTimestamp, out varQuality);
-                  // If the item delivers no value, ToString on null throws here. The Convert calls
-                  // below turn null into false or 0 instead.
-                  Cognex.jobName = varValue.ToString();
+                  // If the item delivers no value, the job name reads as empty, as the Convert
+                  // calls below turn null into false or 0.
+                  Cognex.jobName = Convert.ToString(varValue);
 
                   oItem = Cognex.m_oGroup.OPCItems.Item(Cognex.NAME_CELL_JOB_ONLINE);
                   oItem.Read(Convert.ToInt16(OPCAutomation.OPCDataSource.OPCCache), out varValue, out varTimestamp, out varQuality);
@@ -173,21 +178,19 @@ namespace ClockTester
 
                   oItem = Cognex.m_oGroup.OPCItems.Item(Cognex.NAME_CELL_JOB_PASS);
                   oItem.Read(Convert.ToInt16(OPCAutomation.OPCDataSource.OPCCache), out varValue, out varTimestamp, out varQuality);
-                  // Convert.ToInt16 throws OverflowException above 32767. A count past that stops
-                  // readValues partway and leaves the later fields unchanged.
-                  Cognex.jobPass = Convert.ToInt16(varValue);
+                  Cognex.jobPass = Convert.ToInt32(varValue);
 
                   oItem = Cognex.m_oGroup.OPCItems.Item(Cognex.NAME_CELL_JOB_FAIL);
                   oItem.Read(Convert.ToInt16(OPCAutomation.OPCDataSource.OPCCache), out varValue, out varTimestamp, out varQuality);
-                  Cognex.jobFail = Convert.ToInt16(varValue);
+                  Cognex.jobFail = Convert.ToInt32(varValue);
 
                   oItem = Cognex.m_oGroup.OPCItems.Item(Cognex.NAME_CELL_JOB_PASS_COUNT);
                   oItem.Read(Convert.ToInt16(OPCAutomation.OPCDataSource.OPCCache), out varValue, out varTimestamp, out varQuality);
-                  Cognex.jobPassCount = Convert.ToInt16(varValue);
+                  Cognex.jobPassCount = Convert.ToInt32(varValue);
 
                   oItem = Cognex.m_oGroup.OPCItems.Item(Cognex.NAME_CELL_JOB_FAIL_COUNT);
                   oItem.Read(Convert.ToInt16(OPCAutomation.OPCDataSource.OPCCache), out varValue, out varTimestamp, out varQuality);
-                  Cognex.jobFailCount = Convert.ToInt16(varValue);
+                  Cognex.jobFailCount = Convert.ToInt32(varValue);
 
                   //read inspection complete
                   oItem = Cognex.m_oGroup.OPCItems.Item(Cognex.NAME_CELL_JOB_COMPLETE);
@@ -197,7 +200,7 @@ namespace ClockTester
                   //read the job count ( inspection counter )
                   oItem = Cognex.m_oGroup.OPCItems.Item(Cognex.NAME_CELL_JOB_COUNT);
                   oItem.Read(Convert.ToInt16(OPCAutomation.OPCDataSource.OPCCache), out varValue, out varTimestamp, out varQuality);
-                  Cognex.jobCount = Convert.ToInt16(varValue);
+                  Cognex.jobCount = Convert.ToInt32(varValue);
 
                   //part found result
                   oItem = Cognex.m_oGroup.OPCItems.Item(Cognex.NAME_PART_FOUND);
@@ -215,8 +218,8 @@ namespace ClockTester
         {
             WriteOPC(Cognex.NAME_CELL_JOB_NAME,job);
 
-            // This runs right after the write, so jobName may still show the previous job until
-            // the cache updates.
+            // This waits one group update so the cache can pick up the new job before it is read.
+            Thread.Sleep(Cognex.DEFAULT_GROUP_UPDATE_RATE);
             this.readValues();
         }
         public void goOnline()
@@ -248,16 +251,20 @@ namespace ClockTester
             triggerEvent();
             //now wait for the inspection counter to increment and strobe for the result.
 
-            while (Cognex.jobCount <= originalJobCount)
+            int waited = 0;
+            while (Cognex.jobCount <= originalJobCount && waited < Cognex.INSPECTION_TIMEOUT)
             {
-                // Polling every 200 ms spans two 100 ms group updates. The method returns only
-                // once the inspection counter rises above the value taken before the trigger.
+                // Polling every 200 ms spans two 100 ms group updates. The method returns once
+                // the inspection counter rises above the value taken before the trigger, or after
+                // INSPECTION_TIMEOUT.
                 System.Threading.Thread.Sleep(200);
+                waited += 200;
                 this.readValues();
             }
 
-            // Only a Job.Pass value of exactly 1 counts as a pass. Any other number returns false.
-            if (Cognex.jobPass == 1) { result = true; }
+            // Only a Job.Pass value of exactly 1 from the new inspection counts as a pass. Any
+            // other number, or no new inspection, returns false.
+            if (Cognex.jobCount > originalJobCount && Cognex.jobPass == 1) { result = true; }
 
             return result;
         }

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading.Tasks;
 using ClockTester.Properties;
 using Xunit;
 
@@ -22,7 +23,8 @@ namespace ClockTester.Tests
             group.At(5).Value = 5;
             group.At(6).Value = 6;
             group.At(7).Value = 7;
-            group.At(9).Value = 9;
+            // Counters run past 32767 in a day's production.
+            group.At(9).Value = 40000;
             OpcProxy.Set("m_oGroup", group);
             // Online, completed and part found are each read once as the only true item.
             foreach (int truePosition in new[] { 3, 8, 10 })
@@ -36,19 +38,19 @@ namespace ClockTester.Tests
                 Assert.Equal(truePosition == 10, Cognex.partFound);
             }
             Assert.Equal("JobA", Cognex.jobName);
-            Assert.Equal(new[] { 4, 5, 6, 7, 9 },
+            Assert.Equal(new[] { 4, 5, 6, 7, 40000 },
                 new[] { Cognex.jobPass, Cognex.jobFail, Cognex.jobPassCount, Cognex.jobFailCount, Cognex.jobCount });
 
             OpcProxy.Set("m_oGroup", null);
             new Cognex().readValues();
             Assert.Equal("JobA", Cognex.jobName);
             Assert.True(Cognex.partFound);
-            Assert.Equal(new[] { 4, 5, 6, 7, 9 },
+            Assert.Equal(new[] { 4, 5, 6, 7, 40000 },
                 new[] { Cognex.jobPass, Cognex.jobFail, Cognex.jobPassCount, Cognex.jobFailCount, Cognex.jobCount });
         }
 
         [Fact]
-        public void RunVisionProfileTriggersWaitsForTheNextInspectionAndPassesOnlyOnOne()
+        public async Task RunVisionProfileTriggersWaitsForTheNextInspectionAndPassesOnlyOnOne()
         {
             foreach (int pass in new[] { 1, 2 })
             {
@@ -74,6 +76,17 @@ namespace ClockTester.Tests
                 Assert.Equal(new object[] { "8" }, group.At(1).Written);
                 Assert.Equal(6, Cognex.jobCount);
             }
+
+            // A camera that never finishes the inspection fails the check after the timeout,
+            // whatever Job.Pass still holds from the last one.
+            FakeGroup idle = new FakeGroup(11);
+            idle.At(2).Value = "JobA";
+            idle.At(4).Value = 1;
+            idle.At(9).Value = 5;
+            OpcProxy.Set("m_oGroup", idle);
+            Task<bool> run = Task.Run(() => new Cognex().runVisionProfile());
+            Assert.Same(run, await Task.WhenAny(run, Task.Delay(3 * Cognex.INSPECTION_TIMEOUT)));
+            Assert.False(await run);
         }
 
         [Fact]

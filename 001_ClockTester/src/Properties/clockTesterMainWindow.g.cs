@@ -128,9 +128,12 @@ namespace ClockTester {
             var firstJobCompleted = Cognex.jobCompleted;
             _cognex.triggerEvent();
 
-            while (Cognex.jobCompleted == firstJobCompleted)
+            // The window waits for the camera at most INSPECTION_TIMEOUT.
+            int waited = 0;
+            while (Cognex.jobCompleted == firstJobCompleted && waited < Cognex.INSPECTION_TIMEOUT)
             {
                 Thread.Sleep(200);
+                waited += 200;
                 _cognex.readValues();
             }
             showValues();

@@ -142,7 +142,7 @@ GO
 
 -- The station's one settings row, which both programs read first. The EEPROM folder is the
 -- software folder, since T012SetupTool copies both files into <software folder><profile name>\.
--- The FDT workspace file (E8AConfigFile) is left for the station to set.
+-- The FDT workspace files (E8AConfigFile, SerialConfigFIle) are left for the station to set.
 INSERT INTO dbo.Globals (ID, SoftwareRootLocation, EEPromRootLocation, ScriptRootLocation, CommandsLocation,
     CurrentOperator, OperatorLoggedIn, UnitsPerDay, UnitsFailed, UnitsReprogrammed, UnitsFailedLED,
     CurrentCycleTime, LastCycleTime, UseE8A, PrinterEnabled, BeepEnable, LastUseDate, ExcelPassword,

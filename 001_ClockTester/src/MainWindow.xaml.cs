@@ -175,7 +175,7 @@ namespace ClockTester
                 }
                 else
                 {
-                    fdt.StartInfo.FileName = scriptsRoot + @global.E8AConfigFile; // for E8
+                    fdt.StartInfo.FileName = scriptsRoot + @global.SerialConfigFIle; // for E8
                 }
                 fdt.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                 fdt.Start();
@@ -681,8 +681,9 @@ namespace ClockTester
         /// <summary>
         /// Runs once per completed unit. The pass/fail label stock left is capacity minus printed
         /// count. For example, capacity 1000 and count 990 gives 10, which warns if
-        /// FailLabelLowLimit or PassLabelLowLimit is above 10. Only the stock of the printer
-        /// actually in use is checked.
+        /// FailLabelLowLimit or PassLabelLowLimit is above 10. The pass stock is always checked,
+        /// since pass labels always print on the default printer, and the fail stock while the red
+        /// printer is on.
         /// </summary>
         private void updateCounters()
         {
@@ -733,15 +734,13 @@ namespace ClockTester
                     }, CancellationToken.None, TaskCreationOptions.None, _uiScheduler);
                 }
             }
-            else
+
+            if (passLabelsLeft < Convert.ToInt32(global.PassLabelLowLimit))
             {
-                if (passLabelsLeft < Convert.ToInt32(global.PassLabelLowLimit))
+                Task.Factory.StartNew(() =>
                 {
-                    Task.Factory.StartNew(() =>
-                    {
-                        showAlarm("Warning", PassFailState + " Pass Labels Low: " + passLabelsLeft);
-                    }, CancellationToken.None, TaskCreationOptions.None, _uiScheduler);
-                }
+                    showAlarm("Warning", PassFailState + " Pass Labels Low: " + passLabelsLeft);
+                }, CancellationToken.None, TaskCreationOptions.None, _uiScheduler);
             }
         }
 
@@ -767,7 +766,7 @@ namespace ClockTester
             if (partPresentProx)
             {
                 DigitalOut(7, state);
-                Task.Factory.StartNew(() => PowerOnClockLED.LEDColor = Brushes.LimeGreen, CancellationToken.None, TaskCreationOptions.None, _uiScheduler);
+                Task.Factory.StartNew(() => PowerOnClockLED.LEDColor = state ? Brushes.LimeGreen : Brushes.Red, CancellationToken.None, TaskCreationOptions.None, _uiScheduler);
             }
             else
             {
@@ -1016,11 +1015,13 @@ namespace ClockTester
                         {
                             // Waits until FDT reports processing (status 2) and then until it
                             // leaves that state. Both waits poll the status file and end early if
-                            // the lid is opened. There is no timeout if FDT never reports
-                            // processing.
-                            while (checkFDTstatus() != 2 && !lidOpenedDuringTest)
+                            // the lid is opened. The first gives up after 30 s if FDT never
+                            // reports processing.
+                            int startWait = 0;
+                            while (checkFDTstatus() != 2 && !lidOpenedDuringTest && startWait < 60)
                             {
                                 System.Threading.Thread.Sleep(500);
+                                startWait += 1;
                             }
 
                             int time1 = 0;
@@ -1195,8 +1196,7 @@ namespace ClockTester
 
         /// <summary>
         /// Scans the whole status file and keeps the status from the last matching line: 1 waiting,
-        /// 2 processing, 3 error, 0 if none matched. If openRenesasStatusFile fails, file keeps its
-        /// previous reader, which may already be closed.
+        /// 2 processing, 3 error, 0 if none matched or the file cannot be opened.
         /// </summary>
         private int checkFDTstatus()
         {
@@ -1209,7 +1209,10 @@ namespace ClockTester
             string processing = "CurrentStatus=processing";
             string error = "CurrentStatus=error processing";
 
-            openRenesasStatusFile();
+            if (!openRenesasStatusFile())
+            {
+                return fileStatus;
+            }
 
             while ((line = file.ReadLine()) != null)
             {
@@ -1535,7 +1538,7 @@ namespace ClockTester
             if (respRTD1[0] != 255 && respRTD1[1] != 255)
             {
                 int temp = 0;
-                temp = int.Parse((respRTD1[4] * 100).ToString(), System.Globalization.NumberStyles.HexNumber) + int.Parse(respRTD1[5].ToString("X"), System.Globalization.NumberStyles.HexNumber);
+                temp = int.Parse((respRTD1[4] * 256).ToString("X"), System.Globalization.NumberStyles.HexNumber) + int.Parse(respRTD1[5].ToString("X"), System.Globalization.NumberStyles.HexNumber);
 
                 test.RTD1 = temp;
 
@@ -1568,6 +1571,7 @@ namespace ClockTester
                     RTD1TempTB.Text = "err";
                     RTD1TempTB.Background = Brushes.Red;
                 }, CancellationToken.None, TaskCreationOptions.None, _uiScheduler);
+                failMsg = "RTD1 Fail";
                 tempOK = false;
             }
 
@@ -1589,7 +1593,7 @@ namespace ClockTester
             if (respRTD2[0] != 255 && respRTD2[1] != 255)
             {
                 int temp = 0;
-                temp = int.Parse((respRTD2[4] * 100).ToString(), System.Globalization.NumberStyles.HexNumber) + int.Parse(respRTD2[5].ToString("X"), System.Globalization.NumberStyles.HexNumber);
+                temp = int.Parse((respRTD2[4] * 256).ToString("X"), System.Globalization.NumberStyles.HexNumber) + int.Parse(respRTD2[5].ToString("X"), System.Globalization.NumberStyles.HexNumber);
 
                 test.RTD2 = temp;
 
@@ -1622,6 +1626,7 @@ namespace ClockTester
                     RTD2TempTB.Text = "err";
                     RTD2TempTB.Background = Brushes.Red;
                 }, CancellationToken.None, TaskCreationOptions.None, _uiScheduler);
+                failMsg = "RTD2 Fail";
                 tempOK = false;
             }
 
@@ -1643,7 +1648,7 @@ namespace ClockTester
             if (respProbe[0] != 255 && respProbe[1] != 255)
             {
                 int temp = 0;
-                temp = int.Parse((respProbe[4] * 100).ToString(), System.Globalization.NumberStyles.HexNumber) + int.Parse(respProbe[5].ToString("X"), System.Globalization.NumberStyles.HexNumber);
+                temp = int.Parse((respProbe[4] * 256).ToString("X"), System.Globalization.NumberStyles.HexNumber) + int.Parse(respProbe[5].ToString("X"), System.Globalization.NumberStyles.HexNumber);
 
                 test.Probe = temp;
 
@@ -1676,6 +1681,7 @@ namespace ClockTester
                     ProbeTempTB.Text = "err";
                     ProbeTempTB.Background = Brushes.Red;
                 }, CancellationToken.None, TaskCreationOptions.None, _uiScheduler);
+                failMsg = "Probe Fail";
                 tempOK = false;
             }
 
@@ -1720,8 +1726,8 @@ namespace ClockTester
             }
 
             _cognex.readValues();
-            // Reloads the job every 100 ms until the camera reports it, with no limit on attempts.
-            while (currentProfile.VisionProfile != Cognex.jobName)
+            // Reloads the job every 100 ms until the camera reports it, or the part is removed.
+            while (currentProfile.VisionProfile != Cognex.jobName && partPresentProx)
             {
                 _cognex.loadJob(currentProfile.VisionProfile);
                 _cognex.readValues();
@@ -1888,11 +1894,12 @@ namespace ClockTester
 
         /// <summary>
         /// The screen update and the key's removal from currentKeyProfile are queued to the UI
-        /// thread. The ready flag, however, is cleared at once, so the shared buffer can be
-        /// overwritten by the next frame before the queued update runs. Returns true in every case.
+        /// thread. The ready flag is cleared at once, so the queued update works on a copy of the
+        /// frame, which the next frame cannot overwrite. Returns true in every case.
         /// </summary>
         private bool processKey(byte[] processBuffer, int bufferNum)
         {
+            processBuffer = (byte[])processBuffer.Clone();
             Task.Factory.StartNew(() =>
             {
                 if (processBuffer.Count() > 6)
@@ -2017,6 +2024,7 @@ namespace ClockTester
                 {
                     Lock1LED.LEDColor = Brushes.Red;
                 }, CancellationToken.None, TaskCreationOptions.None, _uiScheduler);
+                failMsg = "Lock 1 Fail";
                 lockOK = false;
             }
 
@@ -2061,6 +2069,7 @@ namespace ClockTester
                 {
                     Lock2LED.LEDColor = Brushes.Red;
                 }, CancellationToken.None, TaskCreationOptions.None, _uiScheduler);
+                failMsg = "Lock 2 Fail";
                 lockOK = false;
             }
 
@@ -2105,6 +2114,7 @@ namespace ClockTester
                 {
                     GCTLED.LEDColor = Brushes.Red;
                 }, CancellationToken.None, TaskCreationOptions.None, _uiScheduler);
+                failMsg = "GCT Fail";
                 gctOK = false;
             }
 
@@ -2390,11 +2400,13 @@ namespace ClockTester
                                 var start = Task.Factory.StartNew(() => startTest());
 
                                 // Exceptions from the test thread would otherwise go unobserved,
-                                // so a faulted start is written to the event log.
+                                // so a faulted start is written to the event log, and barcodes
+                                // are taken again.
                                 start.ContinueWith(myTrap =>
                                 {
                                     if (start.Status == TaskStatus.Faulted)
                                     {
+                                        testActive = false;
                                         sEvent = "Start Test Error " + start.Exception.InnerException.Message;
                                         EventLog.WriteEntry(eventSource, sEvent, EventLogEntryType.Error);
                                     }
@@ -2583,7 +2595,7 @@ namespace ClockTester
                         }
                         else if (mode == 3) // temperature reading
                         {
-                            res.ContinueWith(task => t1.Result.Text = Convert.ToString(int.Parse((task.Result[4] * 100).ToString(), System.Globalization.NumberStyles.HexNumber) + int.Parse(task.Result[5].ToString("X"), System.Globalization.NumberStyles.HexNumber)), _uiScheduler);
+                            res.ContinueWith(task => t1.Result.Text = Convert.ToString(int.Parse((task.Result[4] * 256).ToString("X"), System.Globalization.NumberStyles.HexNumber) + int.Parse(task.Result[5].ToString("X"), System.Globalization.NumberStyles.HexNumber)), _uiScheduler);
                         }
                     }
                     catch
@@ -2600,7 +2612,7 @@ namespace ClockTester
         /// <summary>
         /// Used by the automatic test sequence. It waits for any exchange in progress, then returns
         /// either the raw reply or the two-byte {255, 255} marker. Callers check bytes 0 and 1 for
-        /// 255 before indexing further. A genuine reply also has to be longer than 5 bytes, because
+        /// 255 before indexing further. Only a reply longer than 5 bytes is returned, because
         /// resp[4] and resp[5] are read afterwards.
         /// </summary>
         private byte[] sendCommandAuto(int cmd, int length)
@@ -2614,9 +2626,9 @@ namespace ClockTester
             while (commBusy) { Thread.Sleep(100); }
             byte[] curResp = SendSampleData(command[cmd], length);
             
-            // Replies of 1 to 9 bytes are passed through. Empty replies and replies of 10 or more
-            // bytes are both reported as the error marker.
-            if (curResp.Count() > 0 && curResp.Count() < 10)
+            // Replies of 6 to 9 bytes are passed through. Shorter replies, which lack bytes 4 and
+            // 5, and replies of 10 or more bytes are both reported as the error marker.
+            if (curResp.Count() > 5 && curResp.Count() < 10)
             {
                 Array.Resize(ref resp, curResp.Count());
                 resp = curResp;
@@ -2647,32 +2659,39 @@ namespace ClockTester
         /// <summary>
         /// Every serial exchange with the clock passes through here. It sets commBusy, writes the
         /// first length bytes of the command, and waits a fixed 100 ms. It then reads whatever has
-        /// arrived and closes the port again. A reply slower than 100 ms comes back short or empty,
-        /// so callers must treat a zero-length or truncated array as a failed exchange.
+        /// arrived and closes the port again, also when the port fails, and clears commBusy. A
+        /// reply slower than 100 ms comes back short or empty, so callers must treat a zero-length
+        /// or truncated array as a failed exchange.
         /// </summary>
         private byte[] SendSampleData(byte[] command, int length)
         {
             // commBusy is only a plain flag, not a lock. Other callers spin or skip on it, but two
             // threads that test it at the same moment can both get through.
             commBusy = true;
+            byte[] response;
 
-            if (!port.IsOpen)
+            try
             {
-                port.Open();
+                if (!port.IsOpen)
+                {
+                    port.Open();
+                }
+
+                port.Write(command, 0, length);
+                Thread.Sleep(100);
+                // The buffer is sized from what is already waiting, so a reply that arrives in
+                // pieces yields only the first piece.
+                response = new byte[port.BytesToRead];
+                port.Read(response, 0, response.Length);
             }
+            finally
+            {
+                // The port is closed after each exchange, even a failed one. setKeyRecieveMode
+                // must reopen it and attach its handler before key data can arrive.
+                port.Close();
 
-            port.Write(command, 0, length);
-            Thread.Sleep(100);
-            // The buffer is sized from what is already waiting, so a reply that arrives in pieces
-            // yields only the first piece.
-            byte[] response = new byte[port.BytesToRead];
-            port.Read(response, 0, response.Length);
-
-            // The port is closed after each exchange. setKeyRecieveMode must reopen it and attach
-            // its handler before key data can arrive.
-            port.Close();
-
-            commBusy = false;
+                commBusy = false;
+            }
             return response;
         }
 

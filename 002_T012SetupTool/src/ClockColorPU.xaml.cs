@@ -47,11 +47,11 @@ namespace T012SetupTool
         }
         private void ExitBTN_Click(object sender, RoutedEventArgs e)
         {
-            // SelectedValue is null if nothing is selected, and ToString would then throw. The
-            // constructor selects index 0 by default, and the Loaded handler replaces that with
-            // the profile's stored colours.
-            ClockProfile.profileMod.BackgroundColor = clockBackgroundColorCB.SelectedValue.ToString();
-            ClockProfile.profileMod.ForegroundColor = clockForegroundColorCB.SelectedValue.ToString();
+            // The constructor selects index 0 by default, and the Loaded handler replaces that with
+            // the profile's stored colours. Where that leaves nothing selected, the stored colour
+            // stays.
+            ClockProfile.profileMod.BackgroundColor = (string)clockBackgroundColorCB.SelectedValue ?? ClockProfile.profileMod.BackgroundColor;
+            ClockProfile.profileMod.ForegroundColor = (string)clockForegroundColorCB.SelectedValue ?? ClockProfile.profileMod.ForegroundColor;
             // This saves every pending change in the shared context, not only the colours.
             // ClockProfile then redraws from the saved values when this window closes.
             Menu.db.SubmitChanges();

@@ -233,10 +233,13 @@ namespace T012SetupTool
                 if (Directory.Exists(dir))
                 {
                     // Old .mot files are deleted first so the profile folder holds only the newly
-                    // chosen firmware image.
+                    // chosen firmware image. A file chosen from this folder is kept.
                     foreach (string filename in Directory.GetFiles(dir, "*.mot"))
                     {
-                        File.Delete(filename);
+                        if (!sameFile(filename, path))
+                        {
+                            File.Delete(filename);
+                        }
                     }
                 }
 
@@ -246,8 +249,12 @@ namespace T012SetupTool
                 }
 
                 dir = System.IO.Path.Combine(softwareRoot, profileMod.ProfileName, lastFlash);
-                // Overwrite is on, so choosing the same file name again replaces the copy.
-                File.Copy(path, dir, true);
+                // Overwrite is on, so choosing the same file name again replaces the copy. A file
+                // chosen from this folder is already in place.
+                if (!sameFile(path, dir))
+                {
+                    File.Copy(path, dir, true);
+                }
                 
                 // Changes are saved before the script is written, so the database names the new
                 // file even if script writing fails.
@@ -278,10 +285,13 @@ namespace T012SetupTool
                 if (Directory.Exists(dir))
                 {
                     // Only .xls files are cleared here, so the firmware .mot and the .fsf script
-                    // are left in place.
+                    // are left in place, and so is a file chosen from this folder.
                     foreach (string filename in Directory.GetFiles(dir, "*.xls"))
                     {
-                        File.Delete(filename);
+                        if (!sameFile(filename, path))
+                        {
+                            File.Delete(filename);
+                        }
                     }
                 }
 
@@ -291,7 +301,10 @@ namespace T012SetupTool
                 }
                 
                 dir = System.IO.Path.Combine(softwareRoot, profileMod.ProfileName, lastFlash);
-                File.Copy(path, dir,true);
+                if (!sameFile(path, dir))
+                {
+                    File.Copy(path, dir,true);
+                }
 
                 
                 // No flash script is written for EEPROM files.
@@ -299,6 +312,24 @@ namespace T012SetupTool
 
 
             }
+        }
+
+        /// <summary>
+        /// Whether two paths name the same file, as Windows compares them, ignoring case.
+        /// </summary>
+        private static bool sameFile(string path1, string path2)
+        {
+            return string.Equals(System.IO.Path.GetFullPath(path1), System.IO.Path.GetFullPath(path2), StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>
+        /// The number in a box's text, read after a leading "0" so that an empty box gives 0. Text
+        /// that is no such number, such as "-5", "abc" or one past Int32, keeps the old value.
+        /// </summary>
+        private static int? parseNumber(string text, int? old)
+        {
+            int value;
+            return int.TryParse("0" + text, out value) ? value : old;
         }
 
         /// <summary>
@@ -356,39 +387,35 @@ namespace T012SetupTool
 
         private void TemperatureTextChanged(object sender, TextChangedEventArgs e)
         {
-                    // The leading "0" makes an empty box parse as 0. Non-digit text such as "-5"
-                    // or "abc" throws a FormatException, and values beyond Int32 throw an
-                    // OverflowException.
-                    profileMod.RTD1HighLimit = Convert.ToInt32("0" + RTD1HighLimit.Text);
+                    profileMod.RTD1HighLimit = parseNumber(RTD1HighLimit.Text, profileMod.RTD1HighLimit);
         }
         private void RTD1LowTextChanged(object sender, TextChangedEventArgs e)
         {
-            profileMod.RTD1LowLimit = Convert.ToInt32("0" + RTD1LowLimit.Text.ToString());
+            profileMod.RTD1LowLimit = parseNumber(RTD1LowLimit.Text, profileMod.RTD1LowLimit);
         }
 
         private void RTD2HighTextChanged(object sender, TextChangedEventArgs e)
         {
-            profileMod.RTD2HighLimit = Convert.ToInt32("0" + RTD2HighLimit.Text.ToString());
+            profileMod.RTD2HighLimit = parseNumber(RTD2HighLimit.Text, profileMod.RTD2HighLimit);
         }
 
         private void RTD2LowTextChanged(object sender, TextChangedEventArgs e)
         {
-            profileMod.RTD2LowLimit = Convert.ToInt32("0" + RTD2LowLimit.Text.ToString());
+            profileMod.RTD2LowLimit = parseNumber(RTD2LowLimit.Text, profileMod.RTD2LowLimit);
         }
         private void ProbeHighTextChanged(object sender, TextChangedEventArgs e)
         {
-            profileMod.ProbeHighLimit = Convert.ToInt32("0" + probeHighLimit.Text.ToString());
+            profileMod.ProbeHighLimit = parseNumber(probeHighLimit.Text, profileMod.ProbeHighLimit);
         }
 
         private void ProbeLowTextChanged(object sender, TextChangedEventArgs e)
         {
-            profileMod.ProbeLowLimit = Convert.ToInt32("0" + probeLowLimit.Text.ToString());
+            profileMod.ProbeLowLimit = parseNumber(probeLowLimit.Text, profileMod.ProbeLowLimit);
         }
         private void SoftwareTBTextChanged(object sender, TextChangedEventArgs e)
         {
-            // The same "0" prefix turns an empty box into version 0. By contrast, EEPROMTB below
-            // is stored as text without conversion.
-            profileMod.SoftwareVersion = Convert.ToInt32("0" + SoftwareTB.Text.ToString());
+            // EEPROMTB below, by contrast, is stored as text without conversion.
+            profileMod.SoftwareVersion = parseNumber(SoftwareTB.Text, profileMod.SoftwareVersion);
         }
 
         private void EEPROMTBTextChanged(object sender, TextChangedEventArgs e)

@@ -71,9 +71,8 @@ namespace T012SetupTool
 
         private void profileCB_SelectionChanged(Object sender, SelectionChangedEventArgs e)
         {
-            // Profiles are looked up by list position, so the combo box order must match what
-            // getProfile expects.
-            clockProfile.getProfile(profileCB.SelectedIndex);
+            // Profiles are looked up by their number, the combo box's selected value.
+            clockProfile.getProfile(Convert.ToInt32(profileCB.SelectedValue));
             clockProfile.LoadProfile();
         }
 

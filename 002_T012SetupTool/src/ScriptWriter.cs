@@ -15,20 +15,23 @@ namespace T012SetupTool
             readRenesasCommands();
 
             /* Write to Renesas Directory*/
-            TextWriter tw = new StreamWriter(scriptLocation);
-            tw.WriteLine(renesas.Workspace);
-            tw.WriteLine(renesas.Disconnect);
-            tw.WriteLine(renesas.ID);
-            tw.WriteLine(renesas.Connect);
-            // fileName goes between Download and DownloadOpt1 with no separator added, so any
-            // spacing must be part of the stored commands.
-            string download = renesas.Download + fileName + renesas.DownloadOpt1;
-            tw.WriteLine(download);
-            tw.WriteLine(renesas.Pause);
-            // The session is disconnected again after the pause, before the script removes itself.
-            tw.WriteLine(renesas.Disconnect);
-            tw.WriteLine(renesas.DeleteScript);
-            tw.Close();
+            using (TextWriter tw = new StreamWriter(scriptLocation))
+            {
+                tw.WriteLine(renesas.Workspace);
+                tw.WriteLine(renesas.Disconnect);
+                tw.WriteLine(renesas.ID);
+                tw.WriteLine(renesas.Connect);
+                // fileName goes between Download and DownloadOpt1 with no separator added, so any
+                // spacing must be part of the stored commands.
+                string download = renesas.Download + fileName + renesas.DownloadOpt1;
+                tw.WriteLine(download);
+                tw.WriteLine(renesas.Pause);
+                // The session is disconnected again after the pause, before the script removes
+                // itself.
+                tw.WriteLine(renesas.Disconnect);
+                tw.WriteLine(renesas.DeleteScript);
+                tw.Close();
+            }
         }
 
         /* reads in Renesas commands */

@@ -112,10 +112,10 @@ namespace ClockTester
             // The command and response tables load in the background. A serial command issued
             // before they finish would find command[cmd] null.
             Task<DataSet> ds = Task.Factory.StartNew(() => readXLS("Commands"));
-            ds.ContinueWith(setting => buildCommandsFromExcel(setting.Result, 9));
+            ds.ContinueWith(task => buildCommandsFromExcel(task.Result, 9));
 
             Task<DataSet> rsp = Task.Factory.StartNew(() => readXLS("Response"));
-            rsp.ContinueWith(response => buildResponsesFromExcel(response.Result, 9));
+            rsp.ContinueWith(task => buildResponsesFromExcel(task.Result, 9));
 
             // Captured on the UI thread, so every task started with _uiScheduler can touch WPF
             // controls.
@@ -193,7 +193,7 @@ namespace ClockTester
             try
             {
                 global = new Globals();
-                global = db.Globals.Select(glbl => glbl).First();
+                global = db.Globals.First();
                 db.Refresh(RefreshMode.KeepChanges, global);
 
                 softwareRoot = global.SoftwareRootLocation;
@@ -293,8 +293,7 @@ namespace ClockTester
             // Rolls the daily counters over when the calendar date is later than the last recorded
             // use. It also runs the configured delete of old test rows at that point. The new
             // zeros are only stored when the next SubmitChanges runs.
-            prevUse = Convert.ToDateTime(global.LastUseDate);
-            var lastUse = global.LastUseDate;
+            prevUse = global.LastUseDate;
             if (curTime.Date > prevUse.Date)
             {
                 global.UnitsPerDay = 0;
@@ -426,10 +425,7 @@ namespace ClockTester
                        orderby pr.ButtonNumber
                        select pr.Text;
 
-            string[] btnNames = new string[32];
-            // This replaces the 32-element array with the query result, so its length is whatever
-            // the database returns.
-            btnNames = keys.ToArray();
+            string[] btnNames = keys.ToArray();
 
             // All control access runs on the UI scheduler, because this is called from the test
             // and barcode threads.
@@ -696,7 +692,7 @@ namespace ClockTester
                 UnitsFailedTB.Text = global.UnitsFailed.ToString();
                 UnitsFailedLEDTB.Text = global.UnitsFailedLED.ToString();
 
-                if (Convert.ToBoolean(test.SoftwareReprogrammed) || Convert.ToBoolean(test.EEreprogrammed))
+                if (test.SoftwareReprogrammed || test.EEreprogrammed)
                 {
                     // This counter is incremented inside the UI-thread task. updateDatabase may
                     // therefore submit before it changes.
@@ -1006,11 +1002,11 @@ namespace ClockTester
 
                         test.SoftwareReprogrammed = true;
 
-                        // (1) goto boot mode
+                        // goto boot mode
                         switchToE8A();
                         gotoBootMode();
 
-                        // (2) replace fsf file with latest  
+                        // replace fsf file with latest
                         if (copyFileToRun())
                         {
                             // Waits until FDT reports processing (status 2) and then until it
@@ -1069,7 +1065,7 @@ namespace ClockTester
 
                         System.Threading.Thread.Sleep(100);
 
-                        // (6) goto upstream test mode
+                        // goto upstream test mode
                         if (!lidOpenedDuringTest)
                         {
                             gotoUpstreamTestMode();
@@ -1148,8 +1144,6 @@ namespace ClockTester
         {
             bool swOK = false;
             byte softwareRev = Convert.ToByte(currentProfile.SoftwareVersion);
-            int respLength = response[1][6];
-            int byteStart = response[1][7];
 
             byte[] resp = sendCommandAuto(1, 7);
             if (resp[0] != 255 && resp[1] != 255)
@@ -1175,7 +1169,6 @@ namespace ClockTester
                         ManSoftwareVersionTB.Text = resp[4].ToString();
                     }, CancellationToken.None, TaskCreationOptions.None, _uiScheduler);
 
-                    byte prev = resp[4]; // previous version
                     test.InitialSoftware = resp[4];
 
                     swOK = false; // Software version does not match
@@ -1362,9 +1355,6 @@ namespace ClockTester
                 oven2 = Convert.ToByte(oCRC2);
             }
             
-            int respLength = response[respNum][6];
-            int byteStart = response[respNum][7];
-
             byte[] resp = sendCommandAuto(respNum, 7);
             if (resp[0] != 255 && resp[1] != 255)
             {
@@ -1428,10 +1418,6 @@ namespace ClockTester
         /// </summary>
         private void downloadEEProm()
         {
-            int respLength = response[1][4];
-            int byteStart = response[1][6];
-            int byteEnd = response[1][7];
-
             sendCommandAuto(14, 7); // clear UUT EEPROM fist with 55 pattern before downloading data pattern
             callExcelVBA(); // downloading Excel EEPROM vba macro and password read from database
             Task.Factory.StartNew(() =>
@@ -1530,15 +1516,13 @@ namespace ClockTester
             byte[] respRTD1;
             int highRTD1 = Convert.ToInt32(currentProfile.RTD1HighLimit);
             int lowRTD1 = Convert.ToInt32(currentProfile.RTD1LowLimit);
-            int respLength = response[8][6];
-            int byteStart = response[8][7];
 
             respRTD1 = sendCommandAuto(8, 7);
 
             if (respRTD1[0] != 255 && respRTD1[1] != 255)
             {
                 int temp = 0;
-                temp = int.Parse((respRTD1[4] * 256).ToString("X"), System.Globalization.NumberStyles.HexNumber) + int.Parse(respRTD1[5].ToString("X"), System.Globalization.NumberStyles.HexNumber);
+                temp = respRTD1[4] * 256 + respRTD1[5];
 
                 test.RTD1 = temp;
 
@@ -1585,15 +1569,12 @@ namespace ClockTester
             int highRTD2 = Convert.ToInt32(currentProfile.RTD2HighLimit);
             int lowRTD2 = Convert.ToInt32(currentProfile.RTD2LowLimit);
 
-            int respLength = response[9][6];
-            int byteStart = response[9][7];
-
             respRTD2 = sendCommandAuto(9, 7);
 
             if (respRTD2[0] != 255 && respRTD2[1] != 255)
             {
                 int temp = 0;
-                temp = int.Parse((respRTD2[4] * 256).ToString("X"), System.Globalization.NumberStyles.HexNumber) + int.Parse(respRTD2[5].ToString("X"), System.Globalization.NumberStyles.HexNumber);
+                temp = respRTD2[4] * 256 + respRTD2[5];
 
                 test.RTD2 = temp;
 
@@ -1640,15 +1621,12 @@ namespace ClockTester
             int highProbe = Convert.ToInt32(currentProfile.ProbeHighLimit);
             int lowProbe = Convert.ToInt32(currentProfile.ProbeLowLimit);
 
-            int respLength = response[10][6];
-            int byteStart = response[10][7];
-
             respProbe = sendCommandAuto(10, 7);
 
             if (respProbe[0] != 255 && respProbe[1] != 255)
             {
                 int temp = 0;
-                temp = int.Parse((respProbe[4] * 256).ToString("X"), System.Globalization.NumberStyles.HexNumber) + int.Parse(respProbe[5].ToString("X"), System.Globalization.NumberStyles.HexNumber);
+                temp = respProbe[4] * 256 + respProbe[5];
 
                 test.Probe = temp;
 
@@ -2238,7 +2216,7 @@ namespace ClockTester
             // Fail labels printed on the default printer are also counted against PassLabelCount,
             // since both share that label stock.
             global.PassLabelCount += 1;
-            Print(new ClockTester.Labels.PassLabel("PASS", "SPN:" + currentProfile.Model, "RPN:" + currentProfile.PartNumber, "Software:" + test.Software.ToString(), "EEPROM:" + test.OvenCRC.ToString(), "TesterID:" + global.ID, DateTime.Now.ToShortDateString().ToString() + " " + DateTime.Now.ToShortTimeString().ToString()));
+            Print(new ClockTester.Labels.PassLabel("PASS", "SPN:" + currentProfile.Model, "RPN:" + currentProfile.PartNumber, "Software:" + test.Software.ToString(), "EEPROM:" + test.OvenCRC.ToString(), "TesterID:" + global.ID, DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToShortTimeString()));
         }
 
         public void printFailLabel(string failMessage)
@@ -2247,12 +2225,12 @@ namespace ClockTester
             {
                 // Only the red printer's labels are counted against FailLabelCount.
                 global.FailLabelCount += 1;
-                redPrint(new ClockTester.Labels.RedFailLabel("FAIL", failMessage, "RPN:" + currentProfile.PartNumber, "TesterID:" + global.ID, DateTime.Now.ToShortDateString().ToString() + " " + DateTime.Now.ToShortTimeString().ToString()));
+                redPrint(new ClockTester.Labels.RedFailLabel("FAIL", failMessage, "RPN:" + currentProfile.PartNumber, "TesterID:" + global.ID, DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToShortTimeString()));
             }
             else
             {
                 global.PassLabelCount += 1;
-                Print(new ClockTester.Labels.FailLabel("FAIL", failMessage, "RPN:" + currentProfile.PartNumber, "TesterID:" + global.ID, DateTime.Now.ToShortDateString().ToString() + " " + DateTime.Now.ToShortTimeString().ToString()));
+                Print(new ClockTester.Labels.FailLabel("FAIL", failMessage, "RPN:" + currentProfile.PartNumber, "TesterID:" + global.ID, DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToShortTimeString()));
             }
         }
 
@@ -2320,8 +2298,8 @@ namespace ClockTester
                 {
                     barcodePort.Handshake = Handshake.None;
                     barcodePort.Open();
-                    // Per the original note, the scanner only sends data while DTR is asserted, so
-                    // DTR is raised after the port opens.
+                    // The scanner only sends data while DTR is asserted, so DTR is raised after the
+                    // port opens.
                     barcodePort.DtrEnable = true; //must have to get data
                 }
                 barcodePort.DataReceived += new SerialDataReceivedEventHandler(barcodeComPort_DataReceived);
@@ -2444,9 +2422,6 @@ namespace ClockTester
         private bool checkUpstream()
         {
             bool swOK = false;
-            int respLength = response[1][4];
-            int byteStart = response[1][6];
-            int byteEnd = response[1][7];
             byte[] resp = sendCommandAuto(1, 7);
 
             if (resp[0] != 255 && resp.Count() > 1)
@@ -2568,7 +2543,6 @@ namespace ClockTester
 
                 if (res.Result.Count() > 0)
                 {
-                    Array.Resize(ref resp, res.Result.Count());
                     resp = res.Result;
                     try
                     {
@@ -2595,7 +2569,7 @@ namespace ClockTester
                         }
                         else if (mode == 3) // temperature reading
                         {
-                            res.ContinueWith(task => t1.Result.Text = Convert.ToString(int.Parse((task.Result[4] * 256).ToString("X"), System.Globalization.NumberStyles.HexNumber) + int.Parse(task.Result[5].ToString("X"), System.Globalization.NumberStyles.HexNumber)), _uiScheduler);
+                            res.ContinueWith(task => t1.Result.Text = Convert.ToString(task.Result[4] * 256 + task.Result[5]), _uiScheduler);
                         }
                     }
                     catch
@@ -2630,7 +2604,6 @@ namespace ClockTester
             // 5, and replies of 10 or more bytes are both reported as the error marker.
             if (curResp.Count() > 5 && curResp.Count() < 10)
             {
-                Array.Resize(ref resp, curResp.Count());
                 resp = curResp;
             }
             else

@@ -196,7 +196,7 @@ namespace ClockTester
                 "Software: 46",
                 "EE: CRC",
                 "TesterID:" + 1,
-                DateTime.Now.ToShortDateString().ToString() + " " + DateTime.Now.ToShortTimeString().ToString()
+                DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToShortTimeString()
                 ));
         }
         private void PrintFailBTN_Click(object sender, RoutedEventArgs e)
@@ -212,7 +212,7 @@ namespace ClockTester
                 "Software: BAD",
                 "Taltadex PN:123",
                 "TesterID:" + 1,
-                DateTime.Now.ToShortDateString().ToString() + " " + DateTime.Now.ToShortTimeString().ToString()
+                DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToShortTimeString()
 
                 ));
             }
@@ -228,7 +228,7 @@ namespace ClockTester
                    "Software: BAD",
                    "Taltadex PN:123",
                    "TesterID:" + 1,
-                   DateTime.Now.ToShortDateString().ToString() + " " + DateTime.Now.ToShortTimeString().ToString()
+                   DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToShortTimeString()
 
                    ));
             }

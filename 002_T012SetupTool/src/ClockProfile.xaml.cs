@@ -69,11 +69,9 @@ namespace T012SetupTool
             var qx = from pr in Menu.db.KeyProfiles.OrderBy(pr => pr.ButtonNumber)
                      where pr.Profile == profileNum
                      select pr.Text;
-            string[] words = new string[32];
-            // The 32-slot array is replaced by the query result, so its length is the row count.
-            // If the profile has fewer than 32 key rows, reading words[l] or words[30]/words[31]
-            // throws.
-            words = qx.ToArray();
+            // The array's length is the row count. If the profile has fewer than 32 key rows,
+            // reading words[l] or words[30]/words[31] throws.
+            string[] words = qx.ToArray();
             
             for (int i = 1; i <= 30; i++)
             {

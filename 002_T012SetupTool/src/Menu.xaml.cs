@@ -39,7 +39,7 @@ namespace T012SetupTool
         {
             // First() throws when the Globals table is empty, so the window cannot open without at
             // least one row.
-            myGlobals = db.Globals.Select(glbl => glbl).First();
+            myGlobals = db.Globals.First();
             softwareRoot = myGlobals.SoftwareRootLocation;
             eeRoot = myGlobals.EEPromRootLocation;
 

@@ -37,7 +37,7 @@ namespace T012SetupTool
         /* reads in Renesas commands */
         private void readRenesasCommands()
         {
-            renesas = Menu.db.Renesas.Select(cmds => cmds).First();
+            renesas = Menu.db.Renesas.First();
         }
     }
 }
